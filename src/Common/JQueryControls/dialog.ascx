@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeFile="dialog.ascx.cs" Inherits="Common_JQueryControls_dialog" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="dialog.ascx.cs" Inherits="Common_JQueryControls_dialog" %>
 <input type="button" id="openBlockUI" runat="server" style="display: none" />
 <input type="button" id="closeBlockUI" runat="server" style="display: none" />
 
