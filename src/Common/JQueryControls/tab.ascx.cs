@@ -364,7 +364,7 @@ public class Common_JQueryControls_tab : System.Web.UI.UserControl
             Page.ClientScript.RegisterClientScriptInclude("jquery.ui.selectmenu", ProjSettings.ResoveURL("Common/Scripts/jquery.ui.selectmenu.js", this.Page));
         }
         //加入Check確認Cookie，以免工作選單按回來造成下拉頁籤造成問題
-        sCookieName = UserInfo.GetCurrent().login_UserId + "_" + _sParentID + "_ddl_V2";
+        sCookieName = UserInfo.GetCurrent().login_UserId + "_" + _sParentID + "_ddl";
         if (Request.Cookies[sCookieName] != null)
         {
             if (_bEnableRedirect)
@@ -482,10 +482,10 @@ public class Common_JQueryControls_tab : System.Web.UI.UserControl
 
             sbTab.AppendLine("        $('#" + divTabs.ClientID + "').append('" + _sTabDropDownTitleHTML + "');");
 
-            if (_bEnableRedirect)
+            if (_bEnableRedirect && Request.Cookies[sCookieName] != null)
             {
                 sbTab.AppendLine("        $('select.selectDDL').find('option').each(function(){");
-                sbTab.AppendLine("              if($(this).val().search(document.location.protocol+'//'+document.location.host+'" + Request.Cookies[sCookieName] + "')>-1)$('select.selectDDL').val($(this).val()); ");
+                sbTab.AppendLine("              if($(this).val().search(document.location.protocol+'//'+document.location.host+'" + Server.UrlDecode(Request.Cookies[sCookieName].Value) + "')>-1)$('select.selectDDL').val($(this).val()); ");
                 sbTab.AppendLine("        });");
             }
             sbTab.AppendLine("        $('select.selectDDL').change(function(){var sAbsolutePath=$(this).val().replace(document.location.protocol+'//'+document.location.host,''); $.cookie('" + UserInfo.GetCurrent().login_UserId + "_" + _sParentID + "_ddl', sAbsolutePath, { expires: 7, path: '/' }); window.open($(this).val(),'_top');});");
