@@ -1,6 +1,7 @@
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 
+namespace SecondEdition {
 public partial class Common_JQueryControls_dialog : BaseClass
 {
     #region 欄位與屬性
@@ -159,4 +160,5 @@ public partial class Common_JQueryControls_dialog : BaseClass
     }
 
     #endregion
+}
 }

@@ -2,6 +2,7 @@ using System.Text;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 
+namespace SecondEdition {
 public partial class Common_JQueryControls_tab : BaseClass
 {
     #region 欄位與屬性
@@ -10,8 +11,7 @@ public partial class Common_JQueryControls_tab : BaseClass
     public int sSelectedIndex { get; set; }
 
     /// <summary>
-    /// Nothing in this class adds to these builders, so unless content is appended elsewhere the
-    /// tab strip renders an empty list.
+    /// add fills liHtml with one tab a call.
     /// </summary>
     StringBuilder liHtml = new StringBuilder();
     StringBuilder divHtml = new StringBuilder();
@@ -19,6 +19,14 @@ public partial class Common_JQueryControls_tab : BaseClass
     #endregion
 
     #region 方法
+
+    /// <summary>
+    /// 新增頁籤，頁籤內容由TabUrl載入
+    /// </summary>
+    public void add(string TabName, string TabUrl)
+    {
+        liHtml.Append("<li><a href='" + ResolveUrl(TabUrl) + "'><span>" + TabName + "</span></a></li>");
+    }
 
     /// <summary>
     /// 設定Tab內容
@@ -74,4 +82,5 @@ public partial class Common_JQueryControls_tab : BaseClass
     }
 
     #endregion
+}
 }
