@@ -13,18 +13,26 @@
             $select.find('option').each(function () {
                 var $option = $(this);
                 $('<li><a href="#"></a></li>').appendTo($menu).find('a').text($option.text()).click(function () {
-                    $menu.hide();
+                    close();
                     $button.find('span.ui-selectmenu-status').text($option.text());
                     $select.val($option.val()).change();
                     return false;
                 });
             });
+            // A closed menu stays laid out off the page, so its items can be measured.
+            function close() {
+                $menu.removeClass('ui-selectmenu-open').css('left', -9999);
+            }
             $button.click(function () {
-                var oOffset = $button.offset();
-                $menu.css({ top: oOffset.top + $button.outerHeight(), left: oOffset.left }).toggle();
+                if ($menu.hasClass('ui-selectmenu-open')) {
+                    close();
+                } else {
+                    var oOffset = $button.offset();
+                    $menu.addClass('ui-selectmenu-open').css({ top: oOffset.top + $button.outerHeight(), left: oOffset.left });
+                }
                 return false;
             });
-            $(document).click(function () { $menu.hide(); });
+            $(document).click(close);
             $select.after($button);
             $('body').append($menu);
         });
