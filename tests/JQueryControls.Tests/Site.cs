@@ -30,9 +30,8 @@ public class Site
 	public HttpResponseMessage Send(HttpRequestMessage oRequest)
 	{
 		HttpResponseMessage oResponse = _oClient.SendAsync(oRequest).Result;
-		string sBody = oResponse.Content.ReadAsStringAsync().Result;
 		if (oResponse.StatusCode == HttpStatusCode.InternalServerError)
-			throw new Exception(sBody);
+			throw new Exception(oResponse.Content.ReadAsStringAsync().Result);
 		return oResponse;
 	}
 

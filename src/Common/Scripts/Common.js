@@ -56,15 +56,20 @@ function setPickerValue(sValue) {
     top.$('.blockOverlay').click();
 }
 
+// The close button sId of an inline picker (which has none of its own), added to its button panel once.
+function getCloseButton($picker, sId) {
+    if ($picker.find('#' + sId).length == 0) {
+        $picker.find('.ui-datepicker-buttonpane').append('<button type="button" id="' + sId + '" class="ui-state-default ui-priority-primary ui-corner-all">' + $.datepicker._defaults.closeText + '</button>');
+    }
+    return $picker.find('#' + sId);
+}
+
 // The year-month picker: the inline datepicker without its day grid, and a close button that
 // writes the shown year and month (ROC years for RocYM) into the field. Redone after each redraw.
 function setYMClose() {
     var $picker = top.$('#divYMpicker');
     $picker.find('.ui-datepicker-calendar').hide();
-    if ($picker.find('#btnYMClose').length == 0) {
-        $picker.find('.ui-datepicker-buttonpane').append('<button type="button" id="btnYMClose" class="ui-state-default ui-priority-primary ui-corner-all">' + $.datepicker._defaults.closeText + '</button>');
-    }
-    $picker.find('#btnYMClose').off('click').click(function () {
+    getCloseButton($picker, 'btnYMClose').off('click').click(function () {
         var iYear = parseInt($picker.find('select.ui-datepicker-year').val(), 10);
         var sMonth = Right('0' + (parseInt($picker.find('select.ui-datepicker-month').val(), 10) + 1), 2);
         var sYear = top.$('input[id*=hidType]').val() == 'RocYM' ? Right('000' + (iYear - 1911), 3) : iYear + '';
@@ -76,10 +81,7 @@ function setYMClose() {
 // The time picker: a close button that writes the shown time into the field.
 function setClockClose() {
     var $picker = top.$('#divTimepicker');
-    if ($picker.find('#btnClockClose').length == 0) {
-        $picker.find('.ui-datepicker-buttonpane').append('<button type="button" id="btnClockClose" class="ui-state-default ui-priority-primary ui-corner-all">' + $.datepicker._defaults.closeText + '</button>');
-    }
-    $picker.find('#btnClockClose').off('click').click(function () {
+    getCloseButton($picker, 'btnClockClose').off('click').click(function () {
         setPickerValue($picker.find('.ui_tpicker_time').text());
     });
 }
