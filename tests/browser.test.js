@@ -114,8 +114,33 @@ test('second editions: alert and confirm dialogs, tab strip loading its URLs', a
 	await page.click('#confirmOK');
 	await page.waitForSelector('#divConfirmDialog', { state: 'hidden' });
 
-	await page.waitForSelector('#divTabs >> text=基本資料 (T01)');
-	await page.click('#divTabs a:has-text("明細資料")');
 	await page.waitForSelector('#divTabs >> text=明細資料 (T02)');
+	await page.click('#divTabs a:has-text("基本資料")');
+	await page.waitForSelector('#divTabs >> text=基本資料 (T01)');
 	assert.deepStrictEqual(page.errors, []);
+});
+
+test('jQuery UI 1.8 tab options: ?select=, the remembered tab, the load-error text, sSelectedIndex', async () => {
+	const page = await open('Default.aspx?select=T02');
+	const active = async () => (await page.textContent('li.ui-tabs-active')).trim();
+	await page.waitForSelector('text=明細資料 (T02)');
+	assert.strictEqual(await active(), '明細資料');
+
+	await page.goto(SITE + 'Default.aspx');
+	await page.waitForSelector('text=基本資料 (T01)');
+	await page.click('a:text-is("明細資料")');
+	await page.waitForSelector('text=明細資料 (T02)');
+	await page.goto(SITE + 'Default.aspx');
+	await page.waitForSelector('text=明細資料 (T02)');
+	assert.strictEqual(await active(), '明細資料');
+
+	await page.goto(SITE + 'TestPages/Tab.aspx?name=A,B&url=/Programs/T01.html,/Programs/Missing.html');
+	await page.click('a:text-is("B")');
+	await page.waitForSelector('text=無法連結此網頁');
+	assert.strictEqual(await page.textContent('div.ui-tabs-panel:visible'), '無法連結此網頁');
+
+	await page.goto(SITE + 'Example2.aspx');
+	await page.waitForSelector('#divTabs >> text=明細資料 (T02)');
+	assert.strictEqual(await active(), '明細資料');
+	assert.deepStrictEqual(page.errors.filter(s => !/404/.test(s)), []);
 });
