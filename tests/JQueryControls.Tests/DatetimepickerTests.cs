@@ -16,12 +16,13 @@ public class DatetimepickerTests
 			{ "AdDate", "20240305", "2024/03/05", "calendar.png" },
 			{ "RocDate", "79/01/02", "79/01/02", "calendar.png" },
 			{ "Time", "12:30", "12:30", "time.png" },
+			{ "", "1130305", "113/03/05", "calendar.png" },
 		};
 		for (int i = 0; i < aCases.GetLength(0); i++)
 		{
 			string sPage = new Site().Get(Page + "?type=" + aCases[i, 0] + "&value=" + aCases[i, 1]);
 			Assert.Contains("type=\"text\" value=\"" + aCases[i, 2] + "\"", sPage);
-			Assert.Contains(".attr('sType','" + aCases[i, 0] + "')", sPage);
+			Assert.Contains(".attr('sType','" + (aCases[i, 0] == "" ? "RocDate" : aCases[i, 0]) + "')", sPage);
 			if (aCases[i, 3] == "")
 				Assert.DoesNotContain(".show()", sPage);
 			else

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" MasterPageFile="~/Site.master" %>
 <%@ Register Src="~/Common/JQueryControls/datetimepicker.ascx" TagPrefix="uc" TagName="datetimepicker" %>
 <script runat="server">
-    // ?type=RocDate&value=113/03/05&enabled=false; a postback shows Value in lblValue.
+    // ?type=RocDate&value=113/03/05&enabled=false (type= leaves sType unset); a postback shows Value in lblValue.
     protected void Page_Load(object sender, EventArgs e)
     {
         if (IsPostBack)
@@ -9,7 +9,8 @@
             lblValue.Text = "[" + dtp.Value + "]";
             return;
         }
-        dtp.sType = (Common_JQueryControls_datetimepicker.FieldTypes)Enum.Parse(typeof(Common_JQueryControls_datetimepicker.FieldTypes), Request.QueryString["type"]);
+        if (Request.QueryString["type"] != "")
+            dtp.sType = (Common_JQueryControls_datetimepicker.FieldTypes)Enum.Parse(typeof(Common_JQueryControls_datetimepicker.FieldTypes), Request.QueryString["type"]);
         dtp.Value = Request.QueryString["value"];
         if (Request.QueryString["enabled"] == "false")
             dtp.Enabled = false;

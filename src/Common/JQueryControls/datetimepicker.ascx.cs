@@ -13,10 +13,9 @@ public partial class Common_JQueryControls_datetimepicker : System.Web.UI.UserCo
 	protected HtmlImage imgDatetimepicker;
 
 	/// <summary>
-	/// No initializer, so this starts as AdYear, the first member, even though the DefaultValue
-	/// attribute names RocDate.
+	/// Starts as RocDate, the value that the DefaultValue attribute names.
 	/// </summary>
-	private FieldTypes _sType;
+	private FieldTypes _sType = FieldTypes.RocDate;
 	/// <summary>
 	/// Without an initializer this starts as minute, the first member.
 	/// </summary>
