@@ -18,7 +18,7 @@
     <uc:dialog ID="ucDialog" runat="server" />
     <uc:tab ID="ucTab" runat="server" />
     <input type="button" value="提示訊息" onclick="openAlert()" />
-    <input type="button" value="確認訊息" onclick="$('input[id*=hidConfirm]').val('closeConfirm()'); openConfirm();" />
+    <input type="button" value="確認訊息" onclick="$('input[id*=hidConfirm]').val('確定要執行嗎？'); openConfirm();" />
     <input type="button" value="處理中" onclick="OpenBlockUI(); setTimeout(CloseBlockUI, 1000);" />
     <a href="?out=1">模擬閒置登出</a>
 </asp:Content>

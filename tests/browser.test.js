@@ -111,6 +111,8 @@ test('second editions: alert and confirm dialogs, tab strip loading its URLs', a
 
 	await page.click('input[value="確認訊息"]');
 	await page.waitForSelector('#divConfirmDialog:visible');
+	assert.strictEqual(await page.textContent('#pConfirmMsg'), '確定要執行嗎？');
+	assert.ok(await page.isVisible('#confirmCancel'));
 	await page.click('#confirmOK');
 	await page.waitForSelector('#divConfirmDialog', { state: 'hidden' });
 

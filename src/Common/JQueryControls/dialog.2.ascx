@@ -8,7 +8,7 @@
 <div id="divConfirmDialog" style="display: none">
     <p id="pConfirmMsg" class="dtml"></p>
     <div style="text-align: right">
-        <input type="button" id="confirmOK" value="確認" />&nbsp;&nbsp;<input type="button" id="confirmCancel" value="取消" onclick="closeConfirm()" /></div>
+        <input type="button" id="confirmOK" value="確認" data-onclick="closeConfirm()" />&nbsp;&nbsp;<input type="button" id="confirmCancel" value="取消" onclick="closeConfirm()" /></div>
 </div>
 <script type="text/javascript">
     $(function () { $('#divAlertDialog, #divConfirmDialog').dialog({ autoOpen: false, modal: true }); });

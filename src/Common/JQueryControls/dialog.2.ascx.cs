@@ -93,6 +93,8 @@ public partial class Common_JQueryControls_dialog : BaseClass
     {
         $(""#divAlertDialog"").dialog(""close"");
 
+        $(""#divAlertDialog"").dialog(""option"", ""title"", AlertTitle);
+
         $(""#pAlertMsg"").html(AlertMessage);
 
         $(""#pTimerMsg"").html(TimerMsg);
@@ -144,7 +146,7 @@ public partial class Common_JQueryControls_dialog : BaseClass
         var ConfirmMessage = document.getElementById(ConfirmClassID).value;
 
         // 建立自定義Confirm Dialog
-        confirmBuild(ConfirmTitle, ConfirmMessage, ConfirmClassID);
+        confirmBuild(ConfirmTitle, ConfirmMessage, '');
         
         $(""#divConfirmDialog"").dialog(""open"");
     }
