@@ -65,7 +65,7 @@ public partial class Common_JQueryControls_accordion : System.Web.UI.UserControl
 
 				HtmlAnchor haAccrodionLabel = new HtmlAnchor();
 				haAccrodionLabel.HRef = "#";
-				haAccrodionLabel.InnerText = _sAccrodionName.Split(',')[i].ToString();
+				haAccrodionLabel.InnerText = _sAccrodionName.Split(',')[i];
 
 				
 				HtmlGenericControl divAccrodionItem = new HtmlGenericControl();

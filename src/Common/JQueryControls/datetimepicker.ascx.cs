@@ -81,13 +81,7 @@ public partial class Common_JQueryControls_datetimepicker : System.Web.UI.UserCo
 		set { this._sValue = value.Replace("/","").Replace(":",""); }
 		// This reads the live box text, not _sValue, so after a postback it returns what the user
 		// entered, with "/" and ":" removed.
-		get { 
-			string _retStr = this.datetimepicker.Text;
-
-			_retStr = _retStr.Replace("/", "").Replace(":", "");
-			
-			return _retStr;
-		}
+		get { return this.datetimepicker.Text.Replace("/", "").Replace(":", ""); }
 	}
 
 	public bool Enabled

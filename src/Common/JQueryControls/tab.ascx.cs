@@ -370,7 +370,7 @@ public class Common_JQueryControls_tab : System.Web.UI.UserControl
             if (_bEnableRedirect)
             {
                 string sCookieUrl = Server.UrlDecode(Request.Cookies[sCookieName].Value);
-                if (sCookieUrl.Contains(Request.Url.AbsolutePath.ToString()) == false && IsSameHostUrl(sCookieUrl))
+                if (sCookieUrl.Contains(Request.Url.AbsolutePath) == false && IsSameHostUrl(sCookieUrl))
                 {
                     Response.Redirect(sCookieUrl);
                 }
@@ -406,9 +406,9 @@ public class Common_JQueryControls_tab : System.Web.UI.UserControl
             sbTab.AppendLine("<ul >");
             for (iCount = 0; iCount < _sTabName.Split(',').Length; iCount++)       //判斷是否計數到ul數
             {
-                if (_sTabName.Split(',')[iCount].ToString() == "")
+                if (_sTabName.Split(',')[iCount] == "")
                     return divTabs.ClientID + " 第" + (iCount + 1).ToString() + "個頁籤名稱不得為空";
-                if (_sTabUrl.Split(',')[iCount].ToString() == "")
+                if (_sTabUrl.Split(',')[iCount] == "")
                     return divTabs.ClientID + " 第" + (iCount + 1).ToString() + "個頁籤對應目標不得為空";
 
                 if (_sTabName.Split(',').Length == _sTabPGMID.Split(',').Length)            //若是利用PGM_ID新增頁籤則直接給頁籤開啟的流水號
@@ -422,7 +422,7 @@ public class Common_JQueryControls_tab : System.Web.UI.UserControl
                         _sTabSelectNum = iCount.ToString();
                 }
 
-                sbTab.AppendLine("<li><a href='" + _sTabUrl.Split(',')[iCount].ToString() + "'>" + _sTabName.Split(',')[iCount].ToString() + "</a></li>");
+                sbTab.AppendLine("<li><a href='" + _sTabUrl.Split(',')[iCount] + "'>" + _sTabName.Split(',')[iCount] + "</a></li>");
             }
             sbTab.AppendLine("</ul>");
             return sbTab.ToString();
